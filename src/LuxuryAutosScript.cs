@@ -213,6 +213,8 @@ namespace TheCriminalEnterpriseLuxuryAutos
 
             // THE CODE BELOW SETS THE MAIN PAGE BANNER FOR THE MENUS (I AM USING A BLACK BANNER)
 
+            CreateBanner();
+
             for (int i = 0; i < GLemonUIMenusNativeMenus.Count(); i++)
             {
                 NativeMenu gNM = GLemonUIMenusNativeMenus[i];
@@ -2168,7 +2170,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
 
 
                 // Banners are applied once all menus exist. Setup ran before these menus were
-                // made, and CreateBanner is not called here.
+                // made; the black banner it created is reused here.
                 for (int i = 0; i < GLemonUIMenusNativeMenus.Count; i++)
                 {
                     NativeMenu gNM = GLemonUIMenusNativeMenus[i];
