@@ -933,9 +933,8 @@ namespace TheCriminalEnterpriseLuxuryAutos
                     //Did not convert properly...
                 }
 
-                // The check is strictly greater than, so a player holding exactly the price cannot
-                // buy.
-                if (Game.Player.Money > FPrice)
+                // A player holding exactly the price can buy.
+                if (Game.Player.Money >= FPrice)
                 {
 
                     Game.Player.Money = Game.Player.Money - (int)FPrice;
