@@ -490,59 +490,68 @@ namespace TheCriminalEnterpriseLuxuryAutos
         }
 
         /// <summary>
-        /// Deleted cars are not set to null here. Later null checks on these fields still see the
-        /// old references.
+        /// Deleted cars are set to null here, so later null checks see the slots as empty.
         /// </summary>
         public void DeleteVehicles()
         {
             if (Vehicle1 != null)
             {
                 Vehicle1.Delete();
+                Vehicle1 = null;
             }
 
             if (Vehicle2 != null)
             {
                 Vehicle2.Delete();
+                Vehicle2 = null;
             }
 
             if (Vehicle3 != null)
             {
                 Vehicle3.Delete();
+                Vehicle3 = null;
             }
 
             if (Vehicle4 != null)
             {
                 Vehicle4.Delete();
+                Vehicle4 = null;
             }
 
             if (Vehicle5 != null)
             {
                 Vehicle5.Delete();
+                Vehicle5 = null;
             }
 
             if (Vehicle6 != null)
             {
                 Vehicle6.Delete();
+                Vehicle6 = null;
             }
 
             if (Vehicle7 != null)
             {
                 Vehicle7.Delete();
+                Vehicle7 = null;
             }
 
             if (Vehicle8 != null)
             {
                 Vehicle8.Delete();
+                Vehicle8 = null;
             }
 
             if (Vehicle9 != null)
             {
                 Vehicle9.Delete();
+                Vehicle9 = null;
             }
 
             if (Vehicle10 != null)
             {
                 Vehicle10.Delete();
+                Vehicle10 = null;
             }
 
         }
@@ -563,6 +572,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
                 //You Can Stop here if you want or have these features on a certain mod or vehicle
 
                 Vehicle1.Delete();
+                Vehicle1 = null;
                 UI.Notify("Ok Vehicle in Slot 1 has been removed");
             }
             else
@@ -582,6 +592,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
                 //You Can Stop here if you want or have these features on a certain mod or vehicle
 
                 Vehicle2.Delete();
+                Vehicle2 = null;
                 UI.Notify("Ok Vehicle in Slot 2 has been removed");
 
             }
@@ -604,6 +615,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
 
 
                 Vehicle3.Delete();
+                Vehicle3 = null;
                 UI.Notify("Ok Vehicle in Slot 3 has been removed");
 
             }
@@ -626,6 +638,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
                 SaveCarHelper.Delete();
 
                 Vehicle4.Delete();
+                Vehicle4 = null;
                 UI.Notify("Ok Vehicle in Slot 4 has been removed");
 
             }
@@ -648,6 +661,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
 
 
                 Vehicle5.Delete();
+                Vehicle5 = null;
                 UI.Notify("Ok Vehicle in Slot 5 has been removed");
 
             }
@@ -670,6 +684,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
 
 
                 Vehicle6.Delete();
+                Vehicle6 = null;
                 UI.Notify("Ok Vehicle in Slot 6 has been removed");
 
             }
@@ -692,6 +707,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
 
 
                 Vehicle7.Delete();
+                Vehicle7 = null;
                 UI.Notify("Ok Vehicle in Slot 7 has been removed");
 
             }
@@ -714,6 +730,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
 
 
                 Vehicle8.Delete();
+                Vehicle8 = null;
                 UI.Notify("Ok Vehicle in Slot 8 has been removed");
 
             }
@@ -736,6 +753,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
 
 
                 Vehicle9.Delete();
+                Vehicle9 = null;
                 UI.Notify("Ok Vehicle in Slot 9 has been removed");
 
             }
@@ -758,6 +776,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
 
 
                 Vehicle10.Delete();
+                Vehicle10 = null;
                 UI.Notify("Ok Vehicle in Slot 10 has been removed");
 
             }
