@@ -2012,10 +2012,11 @@ namespace TheCriminalEnterpriseLuxuryAutos
             // Since we dont want the NPC to go anywhere we will enter them into the personal storage instead
             EnterPersonalStorage();
 
-            // Both garage menus are closed, because the save was started from SaveAVehicle outside
-            // the garage.
+            // Both garage menus are closed, and the slot list the save was started from, because
+            // the save was started from SaveAVehicle outside the garage.
             SaveAVehicle.Visible = false;
             RemovAVehicle.Visible = false;
+            modLemonUIObjectPool.HideAll();
 
             Script.Wait(600);
             Game.FadeScreenIn(1200);
