@@ -8,7 +8,7 @@ using GTA.Math;
 
 static class Program
 {
-    const string Usage = "commands: goto X Y Z | press CONTROL | enter | leave | money N | wait MS | status | quit";
+    const string Usage = "commands: goto X Y Z | press CONTROL | enter | leave | money N | wait MS | status | notify MESSAGE | quit";
 
     static string lastHelp, lastMenu = "", lastScaleforms = "";
 
@@ -67,6 +67,9 @@ static class Program
                 for (int until = Game.GameTime + ms; Game.GameTime < until;)
                     Frame();
                 return false;
+            case "notify" when words.Length > 1:
+                TheCriminalEnterpriseLuxuryAutos.LuxuryAutosScript.TextNotification("CHAR_CARSITE", "Luxury Autos", "Notice", string.Join(" ", words.Skip(1)));
+                return true;
             case "status":
                 Frame();
                 Status();

@@ -354,6 +354,7 @@ public class JobTests
         using (var game = new TestGame())
         {
             LuxuryAutosScript.TextNotification("CHAR_CARSITE", "Luxury Autos", "Welcome", "Your car is ready");
+            game.Press();
             Assert.True(game.Notified("Your car is ready"));
         }
     }

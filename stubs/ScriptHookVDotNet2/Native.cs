@@ -58,13 +58,13 @@ namespace GTA.Native
                     Host.PendingText += (string)a[0].Value;
                     break;
                 case 0x238FFE5C7B0498A6: // END_TEXT_COMMAND_DISPLAY_HELP
-                    Host.Shown.Help = Host.PendingText;
+                    Host.Building.Help = Host.PendingText;
                     break;
                 case 0x1CCD9A37359072CF: // END_TEXT_COMMAND_THEFEED_POST_MESSAGETEXT (picture, picture, flash, icon, sender, subject)
                     Host.Notify(a[4].Value + " | " + a[5].Value + " | " + Host.PendingText);
                     return 1;
                 case 0xCD015E5BB0D96A57: // END_TEXT_COMMAND_DISPLAY_TEXT
-                    Host.Shown.Texts.Add(Host.PendingText);
+                    Host.Building.Texts.Add(Host.PendingText);
                     break;
                 case (ulong)Hash.SET_BLIP_COLOUR:
                     Blip blip = Host.Blips.Find(b => b.Handle == (int)a[0].Value);

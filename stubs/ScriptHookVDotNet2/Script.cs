@@ -88,8 +88,11 @@ namespace GTA
         public static Player Player { get; private set; }
         public static int GameTime { get; internal set; }
 
-        /// <summary>What the last frame showed; a notification shows in the frame that posted it.</summary>
-        public static Frame Shown { get; private set; } = new Frame();
+        /// <summary>What the last frame showed, with what was posted since the frame before it.</summary>
+        public static Frame Shown { get; private set; }
+
+        /// <summary>The frame being shown: what is drawn or posted now.</summary>
+        internal static Frame Building { get; private set; }
 
         static Host() => Reset();
 
@@ -103,7 +106,7 @@ namespace GTA
             Pressed.Clear();
             World.RenderingCamera = null;
             GameTime = 0;
-            Shown = new Frame();
+            Shown = Building = new Frame();
             Player = new Player(new Ped(PedHash.Franklin, Vector3.Zero));
         }
 
@@ -115,12 +118,13 @@ namespace GTA
         /// <summary>Runs one frame of every script, then lets a frame's time pass.</summary>
         public static void RunFrame()
         {
-            Shown = new Frame();
+            Shown = Building;
             foreach (Script script in Scripts.ToArray())
             {
                 script.RunTick();
             }
             Pressed.Clear();
+            Building = new Frame();
             GameTime += FrameTime;
         }
 
@@ -132,6 +136,6 @@ namespace GTA
             }
         }
 
-        internal static void Notify(string text) => Shown.Notifications.Add(text);
+        internal static void Notify(string text) => Building.Notifications.Add(text);
     }
 }

@@ -28,6 +28,6 @@ namespace GTA
             shown += " " + function + "(" + string.Join(", ", arguments.Select(a => a is string ? "\"" + a + "\"" : a)) + ")";
         }
 
-        public void Render2D() => Host.Shown.Scaleforms.Add(name + ":" + shown);
+        public void Render2D() => Host.Building.Scaleforms.Add(name + ":" + shown);
     }
 }
