@@ -223,12 +223,7 @@ namespace GTA
     {
         internal Camera(Vector3 position, Vector3 rotation, float fieldOfView)
         {
-            Position = position;
         }
-
-        public Vector3 Position { get; }
-
-        public Vector3 PointedAt { get; private set; }
 
         public bool IsActive { get; set; }
 
@@ -236,7 +231,9 @@ namespace GTA
 
         public bool IsDestroyed { get; private set; }
 
-        public void PointAt(Vector3 target) => PointedAt = target;
+        public void PointAt(Vector3 target)
+        {
+        }
 
         public void Destroy() => IsDestroyed = true;
     }

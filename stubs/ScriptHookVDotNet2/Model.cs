@@ -75,7 +75,7 @@ namespace GTA
     /// <summary>The models this stand-in knows: each vehicle with its game class and shown name, and the three player peds.</summary>
     internal static class Catalogue
     {
-        static readonly (string Name, VehicleClass Class, string Shown)[] Vehicles =
+        static readonly (string Name, VehicleClass Class, string Shown)[] List =
         {
             ("blista", VehicleClass.Compacts, "Blista"),
             ("asea", VehicleClass.Sedans, "Asea"),
@@ -96,14 +96,16 @@ namespace GTA
             ("jetmax", VehicleClass.Boats, "Jetmax"),
         };
 
-        internal static readonly Dictionary<int, string> Names = Vehicles.Select(v => v.Name)
+        static readonly Dictionary<int, (string Name, VehicleClass Class, string Shown)> Vehicles = List.ToDictionary(v => Model.HashOf(v.Name));
+
+        internal static readonly Dictionary<int, string> Names = List.Select(v => v.Name)
             .Concat(new[] { "player_zero", "player_one", "player_two" }).ToDictionary(Model.HashOf);
 
-        internal static bool IsVehicle(Model model) => Vehicles.Any(v => Model.HashOf(v.Name) == model.Hash);
+        internal static bool IsVehicle(Model model) => Vehicles.ContainsKey(model.Hash);
 
         /// <summary>The game class of a vehicle model, or -1 for a model that is no vehicle.</summary>
-        internal static int ClassOf(int hash) => Vehicles.Where(v => Model.HashOf(v.Name) == hash).Select(v => (int)v.Class).DefaultIfEmpty(-1).First();
+        internal static int ClassOf(int hash) => Vehicles.TryGetValue(hash, out var vehicle) ? (int)vehicle.Class : -1;
 
-        internal static string ShownName(Model model) => Vehicles.First(v => Model.HashOf(v.Name) == model.Hash).Shown;
+        internal static string ShownName(Model model) => Vehicles[model.Hash].Shown;
     }
 }
