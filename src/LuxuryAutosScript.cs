@@ -2176,11 +2176,11 @@ namespace TheCriminalEnterpriseLuxuryAutos
                 PersonalStorageMenu.AddSubMenu(RemovAVehicle);
                 GLemonUIMenusNativeMenus.Add(RemovAVehicle);
 
-                // SaveAVehicle is added to the pool and to the menu list here. It is reached
-                // through the save marker outside the garage.
+                // SaveAVehicle is added to the pool, the storage menu and the menu list here. It
+                // is reached through the save marker outside the garage.
                 SaveAVehicle = new NativeMenu("", "Remove/Add Vehicle");
                 RemoveLemonUIObjectPool.Add(SaveAVehicle);
-                PersonalStorageMenu.AddSubMenu(RemovAVehicle);
+                PersonalStorageMenu.AddSubMenu(SaveAVehicle);
                 GLemonUIMenusNativeMenus.Add(SaveAVehicle);
 
                 RemoveAvehicle();
