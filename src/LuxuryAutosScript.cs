@@ -797,7 +797,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
             Random r = new Random();
             // Next(0, Count) gives an index in [0, Count), so any entry of DefaultColours can be
             // chosen.
-            VehicleColor white = DefaultColours[r.Next(0, DefaultColours.Count)];
+            VehicleColor colour = DefaultColours[r.Next(0, DefaultColours.Count)];
 
             SaveCarHelper.Config.SetValue<int>("Configurations", "Roof", -1);
             SaveCarHelper.Config.SetValue<int>("Configurations", "AerialsId", -1);
@@ -866,9 +866,9 @@ namespace TheCriminalEnterpriseLuxuryAutos
             SaveCarHelper.Config.SetValue<bool>("Configurations", "BulletProofTires", false);
             SaveCarHelper.Config.SetValue<int>("Configurations", "WheelType", -1);
             SaveCarHelper.Config.SetValue<bool>("Configurations", "UseCustomPrimaryColor", false);
-            SaveCarHelper.Config.SetValue<VehicleColor>("Configurations", "PrimaryColor", white);
+            SaveCarHelper.Config.SetValue<VehicleColor>("Configurations", "PrimaryColor", colour);
             SaveCarHelper.Config.SetValue<bool>("Configurations", "UseCustomSecondaryColor", false);
-            SaveCarHelper.Config.SetValue<VehicleColor>("Configurations", "SecondaryColor", white);
+            SaveCarHelper.Config.SetValue<VehicleColor>("Configurations", "SecondaryColor", colour);
             // Nothing is written to disk until Save is called.
             SaveCarHelper.Config.Save();
         }
@@ -1301,13 +1301,13 @@ namespace TheCriminalEnterpriseLuxuryAutos
 
                         //The code above can sometimes not work correctly so i have to show it could work a specific amount of times until ONLY then will the code stop
 
-                        int shit = 0;
+                        int retries = 0;
                         // Creation is retried at most 10 times while the vehicle does not exist.
                         // The retry count puts a limit on the loop if the model never spawns.
-                        while (!BoughtVehicle.Exists() && shit < 10)
+                        while (!BoughtVehicle.Exists() && retries < 10)
                         {
 
-                            shit++;
+                            retries++;
 
                             BoughtVehicle = World.CreateVehicle(RequestModel(SpawnName), new Vector3(-797.99f, -247.234f, 36.35f), 29f);
                             BoughtVehicle.AddBlip();
@@ -1859,7 +1859,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
 
             // The starting height is kept so the creeping loop below holds the car at one Z while
             // it is moved.
-            float ZLOOKAT = Game.Player.Character.CurrentVehicle.Position.Z; ;
+            float startZ = Game.Player.Character.CurrentVehicle.Position.Z; ;
 
             Game.Player.Character.CurrentVehicle.Position = GarageEnterance; // Teleports to the garage
 
@@ -1900,7 +1900,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
             {
                 Script.Wait(1);
                 Vector3 off = Game.Player.Character.CurrentVehicle.GetOffsetInWorldCoords(new Vector3(0, 0.05f, 0));
-                Game.Player.Character.CurrentVehicle.Position = new Vector3(off.X, off.Y, ZLOOKAT);
+                Game.Player.Character.CurrentVehicle.Position = new Vector3(off.X, off.Y, startZ);
                 // Collision and freeze are set again on every step, since moving the car by
                 // position could otherwise let physics take over.
                 Game.Player.Character.CurrentVehicle.HasCollision = false;
@@ -2283,19 +2283,19 @@ namespace TheCriminalEnterpriseLuxuryAutos
 
                     // The instructional buttons scaleform is built and drawn every frame while
                     // previewing, since it only shows for the frame it is rendered in.
-                    Scaleform BLCASB = new Scaleform(1);
+                    Scaleform instructionalButtons = new Scaleform(1);
 
-                    BLCASB.Load("instructional_buttons");
-                    BLCASB.CallFunction("CLEAR_ALL");
-                    BLCASB.CallFunction("TOGGLE_MOUSE_BUTTONS", 0);
-                    BLCASB.CallFunction("CREATE_CONTAINER");
-                    BLCASB.CallFunction("SET_DATA_SLOT",
+                    instructionalButtons.Load("instructional_buttons");
+                    instructionalButtons.CallFunction("CLEAR_ALL");
+                    instructionalButtons.CallFunction("TOGGLE_MOUSE_BUTTONS", 0);
+                    instructionalButtons.CallFunction("CREATE_CONTAINER");
+                    instructionalButtons.CallFunction("SET_DATA_SLOT",
                     0,
                     Function.Call<string>((Hash)0x0499D7B09FC9B407, 2, 55, 0),
                     "Switch Between Buy/Modify");
-                    BLCASB.CallFunction("DRAW_INSTRUCTIONAL_BUTTONS", -1);
+                    instructionalButtons.CallFunction("DRAW_INSTRUCTIONAL_BUTTONS", -1);
 
-                    BLCASB.Render2D();
+                    instructionalButtons.Render2D();
 
                     Function.Call((Hash)0xFE99B66D079CF6BC, 2, 27, true);
                     Function.Call((Hash)0xFE99B66D079CF6BC, 2, 19, true);
