@@ -246,7 +246,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
             Function.Call((Hash)0x202709F4C58A0424, "STRING");
             Function.Call((Hash)0x6C188BE134E074AA, message);
 
-            int notificationId = Function.Call<int>((Hash)0x1CCD9A37359072CF, avatar, avatar, true, 0, title, author);
+            Function.Call<int>((Hash)0x1CCD9A37359072CF, avatar, avatar, true, 0, title, author);
         }
 
 
@@ -1819,20 +1819,16 @@ namespace TheCriminalEnterpriseLuxuryAutos
 
         public void ExitWithVehicle(Vehicle NewVehicle)
         {
-            // Z is copied unchanged; the new vector is a copy of FootEnterance.
-            Vector3 ov = FootEnterance;
-            ov = new Vector3(ov.X, ov.Y, ov.Z); // Fixes Z issues
             Game.FadeScreenOut(600); // Fade out the screen
             Script.Wait(600);
-            Vector3 GarageEnteranceNew = GarageEnterance;
-            Game.Player.Character.Position = ov; // Sets the Player back to the front gate
+            Game.Player.Character.Position = FootEnterance; // Sets the Player back to the front gate
             // Every slot field that is still set is deleted here. The caller must already have
             // cleared the field of the car being driven out.
             DeleteVehicles(); // Deletes all the previously spawnlings
             Script.Wait(600);
             Game.FadeScreenIn(1200); // Fades back in the screen
             inPersonalStorage = false; // Exits the garage so vehicles can change
-            NewVehicle.Position = ov; // Sets the vehicles position to equal the start (exit)
+            NewVehicle.Position = FootEnterance; // Sets the vehicles position to equal the start (exit)
             // Turned 180 degrees from the walking-in heading so the car faces away from the door;
             // for example, 22.78 - 180 = -157.22.
             NewVehicle.Heading = Enterheading - 180;
@@ -2515,12 +2511,6 @@ namespace TheCriminalEnterpriseLuxuryAutos
                 {
 
 
-                    Vector3 IPLSTORED = FootEnterance;// Makes sure if the user is in the personal storage then the marker wont display
-
-                    Vector3 GarageEnterance2 = GarageEnterance;
-
-                    //The code below changes the positions of some code so it is easier to understand
-
 
                     if (!inPersonalStorage)
                     {
@@ -2534,7 +2524,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
                         if (Game.Player.Character.CurrentVehicle != null)
                         {
 
-                            if (World.GetDistance(Game.Player.Character.Position, GarageEnterance2) < 2)
+                            if (World.GetDistance(Game.Player.Character.Position, GarageEnterance) < 2)
                             {
                                 DisplayHelpTextThisFrame("Press ~INPUT_CONTEXT~ to Save a vehicle", 1);
 
@@ -2545,10 +2535,10 @@ namespace TheCriminalEnterpriseLuxuryAutos
                                 }
                             }
 
-                            if (World.GetDistance(Game.Player.Character.Position, GarageEnterance2) < 100)
+                            if (World.GetDistance(Game.Player.Character.Position, GarageEnterance) < 100)
                             {
 
-                                World.DrawMarker(MarkerType.VerticalCylinder, GarageEnterance2, Vector3.Zero, Vector3.Zero, new Vector3(3f, 3f, 0.65f), Color.White);
+                                World.DrawMarker(MarkerType.VerticalCylinder, GarageEnterance, Vector3.Zero, Vector3.Zero, new Vector3(3f, 3f, 0.65f), Color.White);
 
                                 Interval = 1;
                             }
@@ -2556,7 +2546,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
                         else
                         {
 
-                            if (World.GetDistance(Game.Player.Character.Position, IPLSTORED) < 2)
+                            if (World.GetDistance(Game.Player.Character.Position, FootEnterance) < 2)
                             {
 
                                 DisplayHelpTextThisFrame("Press ~INPUT_CONTEXT~ to Enter VIP Parking", 1);
@@ -2564,7 +2554,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
                                 if (Game.IsControlJustPressed(2, Control.Context))
                                 {
 
-                                    Game.Player.Character.Position = IPLSTORED;
+                                    Game.Player.Character.Position = FootEnterance;
 
                                     Game.Player.Character.Heading = Enterheading;
 
@@ -2591,10 +2581,10 @@ namespace TheCriminalEnterpriseLuxuryAutos
                                 }
                             }
 
-                            if (World.GetDistance(Game.Player.Character.Position, IPLSTORED) < 100)
+                            if (World.GetDistance(Game.Player.Character.Position, FootEnterance) < 100)
                             {
 
-                                World.DrawMarker(MarkerType.VerticalCylinder, IPLSTORED, Vector3.Zero, Vector3.Zero, new Vector3(0.65f, 0.65f, 0.65f), Color.White);
+                                World.DrawMarker(MarkerType.VerticalCylinder, FootEnterance, Vector3.Zero, Vector3.Zero, new Vector3(0.65f, 0.65f, 0.65f), Color.White);
 
                                 Interval = 1;
                             }
@@ -2632,13 +2622,12 @@ namespace TheCriminalEnterpriseLuxuryAutos
                             if (Game.IsControlJustPressed(2, Control.Context))
                             {
 
-                                Vector3 ov = IPLSTORED;
                                 // The flag is cleared first, so this same tick no longer runs the
                                 // in-garage vehicle handling further down.
                                 inPersonalStorage = false;
                                 Game.FadeScreenOut(600);
                                 Script.Wait(600); // Fade out the screen
-                                Game.Player.Character.Position = ov;
+                                Game.Player.Character.Position = FootEnterance;
                                 Script.Wait(600);
                                 Game.FadeScreenIn(1200); // Fades back in the screen
 
@@ -3101,10 +3090,9 @@ namespace TheCriminalEnterpriseLuxuryAutos
 
                                 // The slot field is cleared before leaving, so the DeleteVehicles
                                 // call inside ExitWithVehicle does not delete the car being driven
-                                // out. A local copy keeps the reference.
-                                Vehicle Vehicle1 = veh;
-                                this.Vehicle1 = null;
-                                ExitWithVehicle(Vehicle1);
+                                // out. veh keeps the reference.
+                                Vehicle1 = null;
+                                ExitWithVehicle(veh);
                             }
                         }
 
@@ -3117,9 +3105,8 @@ namespace TheCriminalEnterpriseLuxuryAutos
                             if (veh == Vehicle2)
                             {
 
-                                Vehicle Vehicle2 = veh;
-                                this.Vehicle2 = null;
-                                ExitWithVehicle(Vehicle2);
+                                Vehicle2 = null;
+                                ExitWithVehicle(veh);
                             }
                         }
 
@@ -3132,9 +3119,8 @@ namespace TheCriminalEnterpriseLuxuryAutos
                             if (veh == Vehicle3)
                             {
 
-                                Vehicle Vehicle3 = veh;
-                                this.Vehicle3 = null;
-                                ExitWithVehicle(Vehicle3);
+                                Vehicle3 = null;
+                                ExitWithVehicle(veh);
                             }
                         }
 
@@ -3147,9 +3133,8 @@ namespace TheCriminalEnterpriseLuxuryAutos
                             if (veh == Vehicle4)
                             {
 
-                                Vehicle Vehicle4 = veh;
-                                this.Vehicle4 = null;
-                                ExitWithVehicle(Vehicle4);
+                                Vehicle4 = null;
+                                ExitWithVehicle(veh);
                             }
                         }
 
@@ -3162,9 +3147,8 @@ namespace TheCriminalEnterpriseLuxuryAutos
                             if (veh == Vehicle5)
                             {
 
-                                Vehicle Vehicle5 = veh;
-                                this.Vehicle5 = null;
-                                ExitWithVehicle(Vehicle5);
+                                Vehicle5 = null;
+                                ExitWithVehicle(veh);
                             }
                         }
 
@@ -3177,9 +3161,8 @@ namespace TheCriminalEnterpriseLuxuryAutos
                             if (veh == Vehicle6)
                             {
 
-                                Vehicle Vehicle6 = veh;
-                                this.Vehicle6 = null;
-                                ExitWithVehicle(Vehicle6);
+                                Vehicle6 = null;
+                                ExitWithVehicle(veh);
                             }
                         }
 
@@ -3192,9 +3175,8 @@ namespace TheCriminalEnterpriseLuxuryAutos
                             if (veh == Vehicle7)
                             {
 
-                                Vehicle Vehicle7 = veh;
-                                this.Vehicle7 = null;
-                                ExitWithVehicle(Vehicle7);
+                                Vehicle7 = null;
+                                ExitWithVehicle(veh);
                             }
                         }
 
@@ -3207,9 +3189,8 @@ namespace TheCriminalEnterpriseLuxuryAutos
                             if (veh == Vehicle8)
                             {
 
-                                Vehicle Vehicle8 = veh;
-                                this.Vehicle8 = null;
-                                ExitWithVehicle(Vehicle8);
+                                Vehicle8 = null;
+                                ExitWithVehicle(veh);
                             }
                         }
 
@@ -3222,9 +3203,8 @@ namespace TheCriminalEnterpriseLuxuryAutos
                             if (veh == Vehicle9)
                             {
 
-                                Vehicle Vehicle9 = veh;
-                                this.Vehicle9 = null;
-                                ExitWithVehicle(Vehicle9);
+                                Vehicle9 = null;
+                                ExitWithVehicle(veh);
                             }
                         }
 
@@ -3237,9 +3217,8 @@ namespace TheCriminalEnterpriseLuxuryAutos
                             if (veh == Vehicle10)
                             {
 
-                                Vehicle Vehicle10 = veh;
-                                this.Vehicle10 = null;
-                                ExitWithVehicle(Vehicle10);
+                                Vehicle10 = null;
+                                ExitWithVehicle(veh);
                             }
                         }
                     }
