@@ -963,7 +963,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
                     //Up above CurrentSpawnName is equal to nothing but here we take it's to be equal to our SpawnName
                     //This is key to making sure our vehicle that we spawn is the one we have selected to buy
 
-                    string VehicleSlotType = (dynamic)listofSlots[SelectedSlot.SelectedIndex];
+                    string VehicleSlotType = (string)listofSlots[SelectedSlot.SelectedIndex];
 
                     if (inPersonalStorage)
                     {
@@ -1566,12 +1566,10 @@ namespace TheCriminalEnterpriseLuxuryAutos
                 // The whole vehicle list is scanned once for every category, so the work grows
                 // with categories times lines. A vehicle only appears under the one category its
                 // class matches.
-                foreach (dynamic Vehicle in NewList) // This foreach will go into the menus above and add in the vehicles to the submenus
+                foreach (string text_line in NewList) // This foreach will go into the menus above and add in the vehicles to the submenus
                 {
 
                     // The lines of codes above only creates vehicle catagories but the codes below create the actual vehicles from the above list
-
-                    string text_line = Vehicle;
 
                     // Each line of the list file is split on " = " and on commas, and empty pieces
                     // are dropped. A line needs at least three fields: spawn name, price and
