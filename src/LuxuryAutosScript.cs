@@ -2285,7 +2285,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
                     instructionalButtons.CallFunction("CREATE_CONTAINER");
                     instructionalButtons.CallFunction("SET_DATA_SLOT",
                     0,
-                    Function.Call<string>((Hash)0x0499D7B09FC9B407, 2, 55, 0),
+                    Function.Call<string>((Hash)0x0499D7B09FC9B407, 2, (int)Control.Dive, 0),
                     "Switch Between Buy/Modify");
                     instructionalButtons.CallFunction("DRAW_INSTRUCTIONAL_BUTTONS", -1);
 
