@@ -1853,7 +1853,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
 
             // The starting height is kept so the creeping loop below holds the car at one Z while
             // it is moved.
-            float startZ = Game.Player.Character.CurrentVehicle.Position.Z; ;
+            float startZ = Game.Player.Character.CurrentVehicle.Position.Z;
 
             Game.Player.Character.CurrentVehicle.Position = GarageEnterance; // Teleports to the garage
 
@@ -2237,7 +2237,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
 
                 // Three minutes of game time: 3 * 60 * 1000 = 180000 ms until the display cars are
                 // swapped again.
-                NewDisplayVehicels = Game.GameTime + 3 * 60 * 1000; ;
+                NewDisplayVehicels = Game.GameTime + 3 * 60 * 1000;
             }
 
             if (CreatedStorageMarkers == true)
@@ -2259,7 +2259,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
                     DisplayVehicle1 = World.CreateVehicle(RequestModel(PossibleDisplayVehicles[R.Next(0, PossibleDisplayVehicles.Count)]), new Vector3(-786.5f, -242.77f, 37.2f), 90.8f);
                     DisplayVehicle2 = World.CreateVehicle(RequestModel(PossibleDisplayVehicles[R.Next(0, PossibleDisplayVehicles.Count)]), new Vector3(-790.66f, -236.03f, 37.2f), 132.8f);
 
-                    NewDisplayVehicels = Game.GameTime + 3 * 60 * 1000; ;
+                    NewDisplayVehicels = Game.GameTime + 3 * 60 * 1000;
                 }
 
                 if (World.GetDistance(Game.Player.Character.Position, LuxuryAutosMarker) < 100)
