@@ -138,7 +138,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
 
         public Vector3 GarageEnterance = new Vector3(-768.12f, -245.9f, 36.23f);
 
-        public bool CreatedStorageMarkers;
+        public bool FirstTickSetupDone;
 
         public ScaledRectangle RectangleGUI = new ScaledRectangle(new PointF(0, 0), new Size(0, 0)); // This is the Scaleform for lemon ui
 
@@ -2156,7 +2156,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
             }
             // Building the menus, blips and display cars needs the vehicle list file, so it runs
             // on the first tick and not in the constructor. The flag keeps it to a single run.
-            if (CreatedStorageMarkers == false) // Create Marker is used to keep the codes we put in run once basis (i kind of forgot to change it to a better varible name xd)
+            if (FirstTickSetupDone == false)
             {
 
                 RemoveLemonUIObjectPool = new ObjectPool();
@@ -2192,7 +2192,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
 
 
 
-                CreatedStorageMarkers = true;
+                FirstTickSetupDone = true;
 
 
 
@@ -2240,7 +2240,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
                 NewDisplayVehicels = Game.GameTime + 3 * 60 * 1000;
             }
 
-            if (CreatedStorageMarkers == true)
+            if (FirstTickSetupDone == true)
             {
                 // Display cars are only swapped while nobody is previewing, so the showroom spot
                 // used by the preview vehicle is not refilled mid-preview.
