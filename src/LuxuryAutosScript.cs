@@ -161,7 +161,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
 
         private Random R = new Random();
         public List<string> PossibleDisplayVehicles = new List<string>();
-        public int NewDisplayVehicels;
+        public int NextDisplayVehiclesChange;
 
 
         // Menu options (useful over multimpliule scripts)
@@ -2237,14 +2237,14 @@ namespace TheCriminalEnterpriseLuxuryAutos
 
                 // Three minutes of game time: 3 * 60 * 1000 = 180000 ms until the display cars are
                 // swapped again.
-                NewDisplayVehicels = Game.GameTime + 3 * 60 * 1000;
+                NextDisplayVehiclesChange = Game.GameTime + 3 * 60 * 1000;
             }
 
             if (FirstTickSetupDone == true)
             {
                 // Display cars are only swapped while nobody is previewing, so the showroom spot
                 // used by the preview vehicle is not refilled mid-preview.
-                if (DisplayVehicle1 != null && DisplayVehicle2 != null && Game.GameTime >= NewDisplayVehicels && PreviewingVehicles == false)
+                if (DisplayVehicle1 != null && DisplayVehicle2 != null && Game.GameTime >= NextDisplayVehiclesChange && PreviewingVehicles == false)
                 {
                     if (DisplayVehicle1 != null)
                     {
@@ -2259,7 +2259,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
                     DisplayVehicle1 = World.CreateVehicle(RequestModel(PossibleDisplayVehicles[R.Next(0, PossibleDisplayVehicles.Count)]), new Vector3(-786.5f, -242.77f, 37.2f), 90.8f);
                     DisplayVehicle2 = World.CreateVehicle(RequestModel(PossibleDisplayVehicles[R.Next(0, PossibleDisplayVehicles.Count)]), new Vector3(-790.66f, -236.03f, 37.2f), 132.8f);
 
-                    NewDisplayVehicels = Game.GameTime + 3 * 60 * 1000;
+                    NextDisplayVehiclesChange = Game.GameTime + 3 * 60 * 1000;
                 }
 
                 if (World.GetDistance(Game.Player.Character.Position, LuxuryAutosMarker) < 100)
