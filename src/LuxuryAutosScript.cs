@@ -175,8 +175,8 @@ namespace TheCriminalEnterpriseLuxuryAutos
         public bool SwitchingMenuType = false;
         public int SwitchMenuOffDelay = 0;
 
-        public bool SwitchingMenuType2 = false;
-        public int SwitchMenuOffDelay2 = 0;
+        public bool PreviewOnHold = false;
+        public int PreviewHoldOffDelay = 0;
 
         public NativeMenu LastKnownMenu;
         public int LastSelectedItem;
@@ -907,7 +907,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
                 // Previewing is skipped inside the garage and for a short time after a Buy/Modify
                 // switch. This keeps the preview car from being respawned while the menus change
                 // over.
-                if (!inPersonalStorage && !SwitchingMenuType2)
+                if (!inPersonalStorage && !PreviewOnHold)
                 {
                     CurrentSpawnName = SpawnName; // Changes CurrentSpawnName to the vehicle spawning name
 
@@ -2306,8 +2306,8 @@ namespace TheCriminalEnterpriseLuxuryAutos
                     if (Game.IsControlJustPressed(2, Control.Dive))
                     {
 
-                        SwitchingMenuType2 = true;
-                        SwitchMenuOffDelay2 = Game.GameTime + 5000;
+                        PreviewOnHold = true;
+                        PreviewHoldOffDelay = Game.GameTime + 5000;
 
                         if (MenuOpenType == 0)
                         {
@@ -2365,9 +2365,9 @@ namespace TheCriminalEnterpriseLuxuryAutos
                         SwitchingMenuType = false;
                     }
 
-                    if (Game.GameTime >= SwitchMenuOffDelay2)
+                    if (Game.GameTime >= PreviewHoldOffDelay)
                     {
-                        SwitchingMenuType2 = false;
+                        PreviewOnHold = false;
                     }
 
                     if (MenuOpenType == 1)
