@@ -62,7 +62,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
         public float Margin = 0;
 
 
-        public LemonUI.Menus.NativeMenu RemovAVehicle;
+        public LemonUI.Menus.NativeMenu RemoveOrAddVehicleMenu;
         private LemonUI.Menus.NativeMenu Catag;
         public LemonUI.Menus.NativeMenu SaveAVehicle;
 
@@ -1470,12 +1470,12 @@ namespace TheCriminalEnterpriseLuxuryAutos
             // This is the Spawn a Vehicle option
             NativeMenu RequestVeh = new NativeMenu("", "Request A New vehicle in Slot");
             RemoveLemonUIObjectPool.Add(RequestVeh);
-            RemovAVehicle.AddSubMenu(RequestVeh);
+            RemoveOrAddVehicleMenu.AddSubMenu(RequestVeh);
             GLemonUIMenusNativeMenus.Add(RequestVeh);
 
             NativeMenu RemoveVeh = new NativeMenu("", "Remove A vehicle in Slot"); // This is the Remove a Vehicle Option
             RemoveLemonUIObjectPool.Add(RemoveVeh);
-            RemovAVehicle.AddSubMenu(RemoveVeh);
+            RemoveOrAddVehicleMenu.AddSubMenu(RemoveVeh);
             GLemonUIMenusNativeMenus.Add(RemoveVeh);
 
             NativeItem TestItem = new NativeItem("Remove Slot 1 ");
@@ -2009,7 +2009,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
             // Both garage menus are closed, and the slot list the save was started from, because
             // the save was started from SaveAVehicle outside the garage.
             SaveAVehicle.Visible = false;
-            RemovAVehicle.Visible = false;
+            RemoveOrAddVehicleMenu.Visible = false;
             modLemonUIObjectPool.HideAll();
 
             Script.Wait(600);
@@ -2165,10 +2165,10 @@ namespace TheCriminalEnterpriseLuxuryAutos
                 GLemonUIMenusNativeMenus.Add(PersonalStorageMenu);
 
                 RemoveLemonUIObjectPool.Add(PersonalStorageMenu);
-                RemovAVehicle = new NativeMenu("", "Remove/Add Vehicle");
-                RemoveLemonUIObjectPool.Add(RemovAVehicle);
-                PersonalStorageMenu.AddSubMenu(RemovAVehicle);
-                GLemonUIMenusNativeMenus.Add(RemovAVehicle);
+                RemoveOrAddVehicleMenu = new NativeMenu("", "Remove/Add Vehicle");
+                RemoveLemonUIObjectPool.Add(RemoveOrAddVehicleMenu);
+                PersonalStorageMenu.AddSubMenu(RemoveOrAddVehicleMenu);
+                GLemonUIMenusNativeMenus.Add(RemoveOrAddVehicleMenu);
 
                 // SaveAVehicle is added to the pool, the storage menu and the menu list here. It
                 // is reached through the save marker outside the garage.
@@ -2389,7 +2389,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
                             f.Offset = new PointF(0f, 0f);
                         }
 
-                        RemovAVehicle.DisableControls = false;
+                        RemoveOrAddVehicleMenu.DisableControls = false;
                         SaveAVehicle.DisableControls = false;
 
                         MenuOpenType = 0;
@@ -2486,7 +2486,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
                     if (!RemoveLemonUIObjectPool.AreAnyVisible
                         && !HKHModHelperNew.SpecializationMenu.modLemonUIObjectPool.AreAnyVisible)
                     {
-                        RemovAVehicle.Visible = false; // Allows the player to re-enter the garage and the menu will still be hidden
+                        RemoveOrAddVehicleMenu.Visible = false; // Allows the player to re-enter the garage and the menu will still be hidden
                     }
                 }
 
@@ -2608,7 +2608,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
                             if (Game.IsControlJustPressed(2, Control.Context))
                             {
 
-                                RemovAVehicle.Visible = !RemovAVehicle.Visible; // Toggles the Remove and add car menu
+                                RemoveOrAddVehicleMenu.Visible = !RemoveOrAddVehicleMenu.Visible; // Toggles the Remove and add car menu
                             }
                         }
 
