@@ -896,11 +896,11 @@ namespace TheCriminalEnterpriseLuxuryAutos
 
             // The "N" format adds group separators and two decimals; for example, 250000 shows as
             // "250,000.00".
-            NativeItem Menu = new NativeItem(FullName + " : ~g~" + FPrice.ToString("N"));
+            NativeItem VehicleItem = new NativeItem(FullName + " : ~g~" + FPrice.ToString("N"));
 
-            ParentMenu.Add(Menu);
+            ParentMenu.Add(VehicleItem);
 
-            Menu.Selected += (sender, item) =>
+            VehicleItem.Selected += (sender, item) =>
             {
                 LastKnownMenu = ParentMenu;
                 LastSelectedItem = ParentMenu.SelectedIndex;
@@ -935,7 +935,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
                 }
             };
 
-            Menu.Activated += (sender, item) =>
+            VehicleItem.Activated += (sender, item) =>
             {
 
                 // Price is a STRING< Money is an INT PLAYERONLY
@@ -1478,48 +1478,48 @@ namespace TheCriminalEnterpriseLuxuryAutos
             RemoveOrAddVehicleMenu.AddSubMenu(RemoveVeh);
             GLemonUIMenusNativeMenus.Add(RemoveVeh);
 
-            NativeItem TestItem = new NativeItem("Remove Slot 1 ");
-            RemoveVeh.Add(TestItem);
-            NativeItem TestItem2 = new NativeItem("Remove Slot 2 ");
-            RemoveVeh.Add(TestItem2);
-            NativeItem TestItem3 = new NativeItem("Remove Slot 3 ");
-            RemoveVeh.Add(TestItem3);
-            NativeItem TestItem4 = new NativeItem("Remove Slot 4 ");
-            RemoveVeh.Add(TestItem4);
-            NativeItem TestItem5 = new NativeItem("Remove Slot 5 ");
-            RemoveVeh.Add(TestItem5);
-            NativeItem TestItem6 = new NativeItem("Remove Slot 6 ");
-            RemoveVeh.Add(TestItem6);
-            NativeItem TestItem7 = new NativeItem("Remove Slot 7 ");
-            RemoveVeh.Add(TestItem7);
-            NativeItem TestItem8 = new NativeItem("Remove Slot 8 ");
-            RemoveVeh.Add(TestItem8);
-            NativeItem TestItem9 = new NativeItem("Remove Slot 9 ");
-            RemoveVeh.Add(TestItem9);
-            NativeItem TestItem10 = new NativeItem("Remove Slot 10 ");
-            RemoveVeh.Add(TestItem10);
+            NativeItem RemoveSlot1Item = new NativeItem("Remove Slot 1 ");
+            RemoveVeh.Add(RemoveSlot1Item);
+            NativeItem RemoveSlot2Item = new NativeItem("Remove Slot 2 ");
+            RemoveVeh.Add(RemoveSlot2Item);
+            NativeItem RemoveSlot3Item = new NativeItem("Remove Slot 3 ");
+            RemoveVeh.Add(RemoveSlot3Item);
+            NativeItem RemoveSlot4Item = new NativeItem("Remove Slot 4 ");
+            RemoveVeh.Add(RemoveSlot4Item);
+            NativeItem RemoveSlot5Item = new NativeItem("Remove Slot 5 ");
+            RemoveVeh.Add(RemoveSlot5Item);
+            NativeItem RemoveSlot6Item = new NativeItem("Remove Slot 6 ");
+            RemoveVeh.Add(RemoveSlot6Item);
+            NativeItem RemoveSlot7Item = new NativeItem("Remove Slot 7 ");
+            RemoveVeh.Add(RemoveSlot7Item);
+            NativeItem RemoveSlot8Item = new NativeItem("Remove Slot 8 ");
+            RemoveVeh.Add(RemoveSlot8Item);
+            NativeItem RemoveSlot9Item = new NativeItem("Remove Slot 9 ");
+            RemoveVeh.Add(RemoveSlot9Item);
+            NativeItem RemoveSlot10Item = new NativeItem("Remove Slot 10 ");
+            RemoveVeh.Add(RemoveSlot10Item);
 
             //Vehicle remove selection detection
 
-            TestItem.Activated += RemoveSlot1;
+            RemoveSlot1Item.Activated += RemoveSlot1;
 
-            TestItem2.Activated += RemoveSlot2;
+            RemoveSlot2Item.Activated += RemoveSlot2;
 
-            TestItem3.Activated += RemoveSlot3;
+            RemoveSlot3Item.Activated += RemoveSlot3;
 
-            TestItem4.Activated += RemoveSlot4;
+            RemoveSlot4Item.Activated += RemoveSlot4;
 
-            TestItem5.Activated += RemoveSlot5;
+            RemoveSlot5Item.Activated += RemoveSlot5;
 
-            TestItem6.Activated += RemoveSlot6;
+            RemoveSlot6Item.Activated += RemoveSlot6;
 
-            TestItem7.Activated += RemoveSlot7;
+            RemoveSlot7Item.Activated += RemoveSlot7;
 
-            TestItem8.Activated += RemoveSlot8;
+            RemoveSlot8Item.Activated += RemoveSlot8;
 
-            TestItem9.Activated += RemoveSlot9;
+            RemoveSlot9Item.Activated += RemoveSlot9;
 
-            TestItem10.Activated += RemoveSlot10;
+            RemoveSlot10Item.Activated += RemoveSlot10;
 
             List<object> NewList = new List<object>();
 
@@ -1629,39 +1629,39 @@ namespace TheCriminalEnterpriseLuxuryAutos
             SaveAVehicle.AddSubMenu(SaveVeh);
             GLemonUIMenusNativeMenus.Add(SaveVeh);
 
-            NativeItem TestItem1 = new NativeItem("Slot 1");
-            SaveVeh.Add(TestItem1);
+            NativeItem SaveSlot1Item = new NativeItem("Slot 1");
+            SaveVeh.Add(SaveSlot1Item);
 
-            NativeItem TestItem2 = new NativeItem("Slot 2");
-            SaveVeh.Add(TestItem2);
+            NativeItem SaveSlot2Item = new NativeItem("Slot 2");
+            SaveVeh.Add(SaveSlot2Item);
 
-            NativeItem TestItem3 = new NativeItem("Slot 3");
-            SaveVeh.Add(TestItem3);
+            NativeItem SaveSlot3Item = new NativeItem("Slot 3");
+            SaveVeh.Add(SaveSlot3Item);
 
-            NativeItem TestItem4 = new NativeItem("Slot 4");
-            SaveVeh.Add(TestItem4);
+            NativeItem SaveSlot4Item = new NativeItem("Slot 4");
+            SaveVeh.Add(SaveSlot4Item);
 
-            NativeItem TestItem5 = new NativeItem("Slot 5");
-            SaveVeh.Add(TestItem5);
+            NativeItem SaveSlot5Item = new NativeItem("Slot 5");
+            SaveVeh.Add(SaveSlot5Item);
 
-            NativeItem TestItem6 = new NativeItem("Slot 6");
-            SaveVeh.Add(TestItem6);
+            NativeItem SaveSlot6Item = new NativeItem("Slot 6");
+            SaveVeh.Add(SaveSlot6Item);
 
-            NativeItem TestItem7 = new NativeItem("Slot 7");
-            SaveVeh.Add(TestItem7);
+            NativeItem SaveSlot7Item = new NativeItem("Slot 7");
+            SaveVeh.Add(SaveSlot7Item);
 
-            NativeItem TestItem8 = new NativeItem("Slot 8");
-            SaveVeh.Add(TestItem8);
+            NativeItem SaveSlot8Item = new NativeItem("Slot 8");
+            SaveVeh.Add(SaveSlot8Item);
 
-            NativeItem TestItem9 = new NativeItem("Slot 9");
-            SaveVeh.Add(TestItem9);
+            NativeItem SaveSlot9Item = new NativeItem("Slot 9");
+            SaveVeh.Add(SaveSlot9Item);
 
-            NativeItem TestItem10 = new NativeItem("Slot 10");
-            SaveVeh.Add(TestItem10);
+            NativeItem SaveSlot10Item = new NativeItem("Slot 10");
+            SaveVeh.Add(SaveSlot10Item);
 
             // Saving needs the player in a vehicle. A NullReferenceException during the scene is
             // reported to the player instead of stopping the script.
-            TestItem1.Activated += (sender, item) =>
+            SaveSlot1Item.Activated += (sender, item) =>
             {
                 if (Game.Player.Character.CurrentVehicle != null)
                 {
@@ -1676,7 +1676,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
                 }
             };
 
-            TestItem2.Activated += (sender, item) =>
+            SaveSlot2Item.Activated += (sender, item) =>
             {
                 if (Game.Player.Character.CurrentVehicle != null)
                 {
@@ -1691,7 +1691,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
                 }
             };
 
-            TestItem3.Activated += (sender, item) =>
+            SaveSlot3Item.Activated += (sender, item) =>
             {
                 if (Game.Player.Character.CurrentVehicle != null)
                 {
@@ -1706,7 +1706,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
                 }
             };
 
-            TestItem4.Activated += (sender, item) =>
+            SaveSlot4Item.Activated += (sender, item) =>
             {
                 if (Game.Player.Character.CurrentVehicle != null)
                 {
@@ -1721,7 +1721,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
                 }
             };
 
-            TestItem5.Activated += (sender, item) =>
+            SaveSlot5Item.Activated += (sender, item) =>
             {
                 if (Game.Player.Character.CurrentVehicle != null)
                 {
@@ -1736,7 +1736,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
                 }
             };
 
-            TestItem6.Activated += (sender, item) =>
+            SaveSlot6Item.Activated += (sender, item) =>
             {
                 if (Game.Player.Character.CurrentVehicle != null)
                 {
@@ -1751,7 +1751,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
                 }
             };
 
-            TestItem7.Activated += (sender, item) =>
+            SaveSlot7Item.Activated += (sender, item) =>
             {
                 if (Game.Player.Character.CurrentVehicle != null)
                 {
@@ -1766,7 +1766,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
                 }
             };
 
-            TestItem8.Activated += (sender, item) =>
+            SaveSlot8Item.Activated += (sender, item) =>
             {
                 if (Game.Player.Character.CurrentVehicle != null)
                 {
@@ -1781,7 +1781,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
                 }
             };
 
-            TestItem9.Activated += (sender, item) =>
+            SaveSlot9Item.Activated += (sender, item) =>
             {
                 if (Game.Player.Character.CurrentVehicle != null)
                 {
@@ -1796,7 +1796,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
                 }
             };
 
-            TestItem10.Activated += (sender, item) =>
+            SaveSlot10Item.Activated += (sender, item) =>
             {
                 if (Game.Player.Character.CurrentVehicle != null)
                 {
