@@ -1406,7 +1406,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
             RectangleGUI = new ScaledRectangle(new PointF(0, 0), new Size(0, 108)); // This creates the Scaleform
             RectangleGUI.Color = Color.FromArgb(255, 0, 0, 0); // This gives the Scaleform a colour
         }
-        private void RemoveAvehicle() // This is the submenu used to spawn a car
+        private void SetupRemoveOrAddVehicleMenu() // This is the submenu used to spawn a car
         {
             // Used to import the ListOfVehicles
 
@@ -2177,7 +2177,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
                 PersonalStorageMenu.AddSubMenu(SaveAVehicle);
                 GLemonUIMenusNativeMenus.Add(SaveAVehicle);
 
-                RemoveAvehicle();
+                SetupRemoveOrAddVehicleMenu();
                 SetupGarage();
 
 
@@ -2231,7 +2231,7 @@ namespace TheCriminalEnterpriseLuxuryAutos
 
                 // R.Next(0, Count) picks an index in [0, Count). With an empty
                 // PossibleDisplayVehicles, Next(0, 0) returns 0 and the indexer throws. The list
-                // must be filled first, which RemoveAvehicle above does.
+                // must be filled first, which SetupRemoveOrAddVehicleMenu above does.
                 DisplayVehicle1 = World.CreateVehicle(RequestModel(PossibleDisplayVehicles[R.Next(0, PossibleDisplayVehicles.Count)]), new Vector3(-786.5f, -242.77f, 37.2f), 90.8f);
                 DisplayVehicle2 = World.CreateVehicle(RequestModel(PossibleDisplayVehicles[R.Next(0, PossibleDisplayVehicles.Count)]), new Vector3(-790.66f, -236.03f, 37.2f), 132.8f);
 
